@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Transform grid = Scene.LoadGallery();
+        Console.WriteLine("Gallery, " + grid.childCount + " children (* locked):");
+        List<string> row = new List<string>();
+        for (int i = 0; i < grid.childCount; i++)
+        {
+            Transform child = grid.GetChild(i);
+            if (child.name == "Ad")
+            {
+                row.Add("Ad:" + child.GetChild(0).GetComponent<RawImage>().texture.name);
+            }
+            else
+            {
+                row.Add(child.name + (child.GetChild(0).GetChild(1).gameObject.activeSelf ? "*" : ""));
+            }
+            if (row.Count == 10 || i == grid.childCount - 1)
+            {
+                Console.WriteLine("  " + string.Join(" ", row));
+                row.Clear();
+            }
+        }
+        Console.WriteLine("lastLoadedAd " + GlobalValues.lastLoadedAd);
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// Plays the engine's part: builds what the scene and the prefabs would hold, sets the inspector
+// fields, and calls Awake and Start as the engine does.
+public static class Scene
+{
+    // The gallery grid's content object with ContentLoader on it, after its Start.
+    public static Transform LoadGallery()
+    {
+        GameObject picture = new GameObject("Picture");
+        GameObject frame = new GameObject("Frame");
+        frame.transform.SetParent(picture.transform);
+        new GameObject("Image").transform.SetParent(frame.transform);
+        GameObject lockOverlay = new GameObject("Lock");
+        lockOverlay.SetActive(false);
+        lockOverlay.transform.SetParent(frame.transform);
+
+        GameObject ad = new GameObject("Ad");
+        new GameObject("Image").AddComponent<RawImage>().transform.SetParent(ad.transform);
+
+        GameObject content = new GameObject("Content");
+        ContentLoader loader = content.AddComponent<ContentLoader>();
+        loader.PrefabReference = picture;
+        loader.AdReference = ad;
+        content.SendMessage("Start");
+        return content.transform;
+    }
+}

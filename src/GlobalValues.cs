@@ -1,0 +1,4 @@
+public class GlobalValues
+{
+    public static int lastLoadedAd = 0;
+}
