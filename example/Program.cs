@@ -28,5 +28,18 @@ public static class Program
             }
         }
         Console.WriteLine("lastLoadedAd " + GlobalValues.lastLoadedAd);
+
+        (CustomAds ads, GameObject[] holders) = Scene.LoadAds();
+        PrintHolders("Ad holders", holders);
+        foreach (string tap in args)
+        {
+            ads.switchAds(holders[int.Parse(tap)]);
+            PrintHolders("Tap on holder " + tap, holders);
+        }
+    }
+
+    static void PrintHolders(string title, GameObject[] holders)
+    {
+        Console.WriteLine(title + ": " + holders[0].GetComponent<RawImage>().texture.name + " " + holders[1].GetComponent<RawImage>().texture.name);
     }
 }

@@ -26,4 +26,21 @@ public static class Scene
         content.SendMessage("Start");
         return content.transform;
     }
+
+    // The CustomAds object after its Start, and two ad holders, "0" and "1", each showing the ad it was handed.
+    public static (CustomAds, GameObject[]) LoadAds()
+    {
+        GameObject adsObject = new GameObject("CustomAds");
+        CustomAds ads = adsObject.AddComponent<CustomAds>();
+        adsObject.SendMessage("Start");
+        GameObject[] holders = new GameObject[2];
+        for (int slot = 0; slot < holders.Length; slot++)
+        {
+            holders[slot] = new GameObject(slot.ToString());
+            int x = ads.RandomAdsIndex();
+            ads.DisplayAdsIndex[slot] = x;
+            holders[slot].AddComponent<RawImage>().texture = Resources.Load("Promotion/" + x + "Ad", typeof(Texture2D)) as Texture2D;
+        }
+        return (ads, holders);
+    }
 }
