@@ -36,6 +36,14 @@ public static class Program
             ads.switchAds(holders[int.Parse(tap)]);
             PrintHolders("Tap on holder " + tap, holders);
         }
+
+        EventManager.CorrectColor += () => Console.WriteLine("CorrectColor");
+        EventManager.SingleColorComplete += key => Console.WriteLine("SingleColorComplete " + key);
+        EventManager.AdAppeared += () => Console.WriteLine("AdAppeared");
+        EventManager.CheckImage();
+        EventManager.SingleColorCompleteEvent("red");
+        EventManager.SingleColorCompleteEvent("blue");
+        EventManager.adAppearedEvent();
     }
 
     static void PrintHolders(string title, GameObject[] holders)
