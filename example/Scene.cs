@@ -37,9 +37,9 @@ public static class Scene
         for (int slot = 0; slot < holders.Length; slot++)
         {
             holders[slot] = new GameObject(slot.ToString());
-            int x = ads.RandomAdsIndex();
-            ads.DisplayAdsIndex[slot] = x;
-            holders[slot].AddComponent<RawImage>().texture = Resources.Load("Promotion/" + x + "Ad", typeof(Texture2D)) as Texture2D;
+            int nextAdId = ads.RandomAdsIndex();
+            ads.DisplayAdsIndex[slot] = nextAdId;
+            holders[slot].AddComponent<RawImage>().texture = Resources.Load("Promotion/" + nextAdId + "Ad", typeof(Texture2D)) as Texture2D;
         }
         return (ads, holders);
     }

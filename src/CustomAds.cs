@@ -154,22 +154,22 @@ public class CustomAds : MonoBehaviour
         }
 
         swapAdsValues(DisplayAdsIndex[int.Parse(Holder.name)]);
-        int x = RandomAdsIndex();
-        DisplayAdsIndex[int.Parse(Holder.name)] = x;
-        Holder.GetComponent<RawImage>().texture = Resources.Load("Promotion/" + x + "Ad", typeof(Texture2D)) as Texture2D;
+        int nextAdId = RandomAdsIndex();
+        DisplayAdsIndex[int.Parse(Holder.name)] = nextAdId;
+        Holder.GetComponent<RawImage>().texture = Resources.Load("Promotion/" + nextAdId + "Ad", typeof(Texture2D)) as Texture2D;
 
 
     }
 
     public int RandomAdsIndex()
     {
-        int x = AdsSequence[currentAdIndex];
+        int nextAdId = AdsSequence[currentAdIndex];
         currentAdIndex++;
         if (currentAdIndex >= appUrls.Count)
         {
             currentAdIndex = 0;
         }
-        return x;
+        return nextAdId;
     }
 
 
